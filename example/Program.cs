@@ -63,7 +63,7 @@ public static class Program
             {
                 if (line == "StartButton") Buttons().StartButton();
                 else if (line == "IgnoreIntro") Buttons().IgnoreIntro();
-                else if (Field() is { } field) field.text += line;
+                else if (line != "" && Field() is { } field) field.text = line;
                 Player.Frame();
             }
         }
