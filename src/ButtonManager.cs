@@ -24,9 +24,9 @@ public class ButtonManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The clip counts as finished only when frame equals frameCount; "Accueil" is excluded
+        // The clip counts as finished only at its last frame, frameCount - 1; "Accueil" is excluded
         // because it has no story clip to wait for.
-        if (currentScene.name != "Accueil" && !isFinish && videoPlayer.frame == (long)videoPlayer.frameCount)
+        if (currentScene.name != "Accueil" && !isFinish && videoPlayer.frame == (long)videoPlayer.frameCount - 1)
         {   
             if (Input.GetKeyDown(KeyCode.Space))
             {   
@@ -75,9 +75,10 @@ public class ButtonManager : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl))
         {
-            // Loaded additively so the story scene keeps playing underneath; each Control press
-            // loads another copy.
-            SceneManager.LoadScene("Scene-testCMD", LoadSceneMode.Additive);
+            // Loaded additively so the story scene keeps playing underneath, and only when it is
+            // not open already, so that one Escape closes it.
+            if (!SceneManager.GetSceneByName("Scene-testCMD").isLoaded)
+                SceneManager.LoadScene("Scene-testCMD", LoadSceneMode.Additive);
         }
 
         if (Input.GetKeyDown(KeyCode.Escape))
@@ -95,8 +96,8 @@ public class ButtonManager : MonoBehaviour
     
     public void IgnoreIntro()
     {
-        // Sets the frame to frameCount, the same end condition Update tests, so the intro counts
-        // as finished and Space can advance at once.
-        videoPlayer.frame = (long)videoPlayer.frameCount;
+        // Sets the frame to the last one, frameCount - 1, the same end condition Update tests, so
+        // the intro counts as finished and Space can advance at once.
+        videoPlayer.frame = (long)videoPlayer.frameCount - 1;
     }
 }

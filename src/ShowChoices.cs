@@ -23,7 +23,7 @@ public class ShowChoices : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (!isFinish && videoPlayer.frame == (long)videoPlayer.frameCount)
+        if (!isFinish && videoPlayer.frame == (long)videoPlayer.frameCount - 1)
         {
             // Set first so the canvas is enabled on one frame only and stays enabled afterwards.
             isFinish = true;

@@ -68,8 +68,9 @@ namespace UnityEngine
         public static void Frame(params KeyCode[] keys)
         {
             var components = Components().ToList();
+            // A clip stops at its last frame, whose index is frameCount - 1.
             foreach (var clip in components.OfType<VideoPlayer>())
-                if (clip.frame < (long)clip.frameCount) clip.frame++;
+                if (clip.frame < (long)clip.frameCount - 1) clip.frame++;
             Input.down = keys;
             foreach (var behaviour in components.OfType<MonoBehaviour>()) Call(behaviour, "Update");
             Input.down = [];
@@ -119,6 +120,7 @@ namespace UnityEngine.SceneManagement
     public class Scene
     {
         public string name;
+        public bool isLoaded => SceneManager.loaded.Contains(this);
         internal readonly List<GameObject> objects = new();
     }
 
@@ -131,6 +133,7 @@ namespace UnityEngine.SceneManagement
         public static int sceneCount => loaded.Count;
         public static Scene GetSceneAt(int index) => loaded[index];
         public static Scene GetActiveScene() => active;
+        public static Scene GetSceneByName(string name) => loaded.FirstOrDefault(s => s.name == name) ?? new Scene();
 
         public static void LoadScene(string name, LoadSceneMode mode) => pending.Add(() =>
         {

@@ -24,7 +24,7 @@ public class ScriptTests
         Program.Open(scene);
         Player.Frame(KeyCode.Space);
         Assert.Equal(scene, Program.Scenes());
-        while (Program.Clip() is { } clip && clip.frame < (long)clip.frameCount) Player.Frame();
+        while (Program.Clip() is { } clip && clip.frame < (long)clip.frameCount - 1) Player.Frame();
         Player.Frame(KeyCode.Space);
         Assert.Equal(next, Program.Scenes());
     }
@@ -43,7 +43,7 @@ public class ScriptTests
     {
         Program.Open("5");
         var clip = Program.Clip();
-        while (clip.frame < (long)clip.frameCount)
+        while (clip.frame < (long)clip.frameCount - 1)
         {
             Assert.False(Program.ChoicesShown());
             Player.Frame();
