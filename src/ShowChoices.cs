@@ -16,7 +16,7 @@ public class ShowChoices : MonoBehaviour
     {
         // Requires an object named "Choices" with a Canvas in the scene.
         CanvasObject = GameObject.Find("Choices").GetComponent<Canvas>();
-        CanvasObject.GetComponent<Canvas>().enabled = false;
+        CanvasObject.enabled = false;
 
     }
 
@@ -27,7 +27,7 @@ public class ShowChoices : MonoBehaviour
         {
             // Set first so the canvas is enabled on one frame only and stays enabled afterwards.
             isFinish = true;
-            CanvasObject.GetComponent<Canvas>().enabled = true;
+            CanvasObject.enabled = true;
         }
     }
 }

@@ -14,8 +14,6 @@ namespace UnityEngine
 
     public class Component
     {
-        internal GameObject owner;
-        public T GetComponent<T>() => owner.GetComponent<T>();
     }
 
     public class MonoBehaviour : Component
@@ -42,7 +40,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            var component = new T { owner = this };
+            var component = new T();
             components.Add(component);
             return component;
         }
