@@ -26,7 +26,7 @@ public class testCMDgest : MonoBehaviour
         // Checked on every frame, but only a press of Return reads the field.
         if (Input.GetKeyDown(KeyCode.Return))
         {
-            String text = mainInputField.text.ToString();
+            String text = mainInputField.text;
             // Empty input is ignored; matching is exact and case-sensitive, so added spaces or
             // capitals load nothing.
             if (text != String.Empty)
